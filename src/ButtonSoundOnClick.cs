@@ -19,6 +19,7 @@ public class ButtonSoundOnClick : MonoBehaviour, IPointerDownHandler
 
 	public void OnPointerDown(PointerEventData eventData)
 	{
+		source.Play();
 	}
 
 }

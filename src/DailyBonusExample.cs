@@ -13,7 +13,7 @@ public class DailyBonusExample : MonoBehaviour {
 	    DateTime now = DateTime.Now;  
 		// Each call stores a day one further back and clears the reward flag, so the daily bonus
 		// is offered again.
-		changetime = now.AddDays(-(d++));
+		changetime = now.AddDays(-(++d));
 		
 		PlayerPrefs.SetInt("HasGotReward",0); 
 		PlayerPrefs.SetInt("NowDay",changetime.DayOfYear);

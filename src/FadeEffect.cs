@@ -1,0 +1,13 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class FadeEffect {
+
+    /// <summary>
+    /// Fades over time seconds, then sends method to target.
+    /// </summary>
+    public static void DoFade(float time, GameObject target, string method)
+    {
+        DOVirtual.DelayedCall(time, () => target.SendMessage(method));
+    }
+}
