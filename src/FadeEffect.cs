@@ -4,7 +4,7 @@ using DG.Tweening;
 public class FadeEffect {
 
     /// <summary>
-    /// Fades over time seconds, then sends method to target.
+    /// Waits out a fade of time seconds, then sends method to target.
     /// </summary>
     public static void DoFade(float time, GameObject target, string method)
     {

@@ -90,8 +90,8 @@ namespace UnityEngine
                 t.localScale = transform.localScale;
                 t.children = transform.children;
                 foreach (Transform child in t.children) child.parentTransform = t;
-                t.SetParent(transform.parent);
-                transform.SetParent(null);
+                t.parentTransform = transform.parent;
+                if (t.parentTransform != null) t.parentTransform.children[t.parentTransform.children.IndexOf(transform)] = t;
                 components[components.IndexOf(transform)] = t;
                 transform = t;
                 return component;
