@@ -33,7 +33,11 @@ namespace FluffyUnderware.Curvy
         }
 
         // 0 at the first control point, 1 at the last, evenly between.
-        public float SegmentToTF(CurvySplineSegment point) => ControlPointCount < 2 ? 0 : (float)ControlPoints.IndexOf(point) / (ControlPointCount - 1);
+        public float SegmentToTF(CurvySplineSegment point)
+        {
+            List<CurvySplineSegment> points = ControlPoints;
+            return points.Count < 2 ? 0 : (float)points.IndexOf(point) / (points.Count - 1);
+        }
 
         // The unit direction from the point before to the point after, one-sided at the ends.
         public Vector3 GetTangent(float tf)
@@ -54,6 +58,6 @@ namespace FluffyUnderware.Curvy
     {
         List<CurvySplineSegment> Siblings => transform.parent.GetComponent<CurvySpline>().ControlPoints;
         public bool IsFirstControlPoint => Siblings[0] == this;
-        public bool IsLastControlPoint => Siblings[Siblings.Count - 1] == this;
+        public bool IsLastControlPoint => Siblings[^1] == this;
     }
 }
