@@ -19,15 +19,14 @@ public class FlyingMoney : MonoBehaviour {
     {
         if (targetText)
         {
-            // Only the latest copy is kept in _targetObj, so playing again before the previous run
-            // ends makes later steps act on the newer copy.
-            _targetObj = (Transform)Instantiate(targetText, targetText.position,  targetText.rotation);
+            // Each step hands its own copy back to _targetObj, so overlapping plays do not interfere.
+            Transform copy = _targetObj = (Transform)Instantiate(targetText, targetText.position,  targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;
             // SetUpdate(true) runs the tween on unscaled time, so it plays while the game is
             // paused.
-            _targetObj.DOMoveY(_targetObj.position.y + moveUpDistance, animTime * moveUpTimePecent).SetUpdate(true).OnComplete(Anim2);       
+            _targetObj.DOMoveY(_targetObj.position.y + moveUpDistance, animTime * moveUpTimePecent).SetUpdate(true).OnComplete(() => { _targetObj = copy; Anim2(); });       
         }
     }
 
@@ -36,6 +35,7 @@ public class FlyingMoney : MonoBehaviour {
     {
         // The middle phase takes what is left of animTime: with 2, 0.4 and 0.1 it lasts 1 second.
         float time = animTime * (1 - moveUpTimePecent - disappearTimepesent);
+        Transform copy = _targetObj;
         // With no FinalPosition in the scene, the copy skips the flight and fades where it is.
         if (FindObjectOfType<FinalPosition>() != null)
         {
@@ -43,7 +43,7 @@ public class FlyingMoney : MonoBehaviour {
             // Reparenting first keeps the copy under the destination during and after the move.
             _targetObj.SetParent(dest);
 
-            _targetObj.DOMove(dest.position, time).SetUpdate(true).OnComplete(Anim3).SetEase(loopType);
+            _targetObj.DOMove(dest.position, time).SetUpdate(true).OnComplete(() => { _targetObj = copy; Anim3(); }).SetEase(loopType);
         }
         else
         {
@@ -54,16 +54,17 @@ public class FlyingMoney : MonoBehaviour {
 
     public void Anim3()
     {
+        Transform copy = _targetObj;
         if (_targetObj.GetComponent<CanvasGroup>())
         {
             _targetObj.GetComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(
-                () => { Destroy(_targetObj.gameObject); }
+                () => { Destroy(copy.gameObject); }
                 ); ;
         }
         else
         {
             _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * 0.1f).SetUpdate(true).OnComplete(
-               () => { Destroy(_targetObj.gameObject); }
+               () => { Destroy(copy.gameObject); }
                 );
 
         }

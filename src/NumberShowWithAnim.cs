@@ -115,7 +115,7 @@ public class NumberShowWithAnim : MonoBehaviour
 
 
             // Linear interpolation: from 100 to 200 over 1 second shows 150 at 0.5 seconds.
-            numberText.text = ((int)((from) + (timer / time) * (to - from))).ToString();
+            numberText.text = ((int)((from) + Mathf.Min(timer / time, 1) * (to - from))).ToString();
             yield return null;
         }
 

@@ -44,6 +44,15 @@ public class EffectTests : SceneTest
         Assert.InRange(copy.GetComponent<CanvasGroup>().alpha, 0.01f, 0.99f);
         Run(0.2f);
         Assert.False(copy);
+
+        money.PlayAnim();
+        copy = GameObject.Find("Coin(Clone)").transform;
+        Run(0.5f);
+        money.PlayAnim();
+        Run(0.6f);
+        Assert.False(copy);
+        Run(1f);
+        Assert.Null(GameObject.Find("Coin(Clone)"));
     }
 
     [Fact]

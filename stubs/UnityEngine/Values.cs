@@ -73,6 +73,7 @@ namespace UnityEngine
     {
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
+        public static float Min(float a, float b) => Math.Min(a, b);
     }
 
     public static class Random
