@@ -20,7 +20,7 @@ public class FlyingMoney : MonoBehaviour {
         if (targetText)
         {
             // Each step hands its own copy back to _targetObj, so overlapping plays do not interfere.
-            Transform copy = _targetObj = (Transform)Instantiate(targetText, targetText.position,  targetText.rotation);
+            Transform copy = _targetObj = Instantiate(targetText, targetText.position,  targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;

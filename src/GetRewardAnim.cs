@@ -22,7 +22,7 @@ public class GetRewardAnim : MonoBehaviour {
         if (targetText)
         {
             // Each play keeps its own copy in the closure, so overlapping plays do not interfere.
-            Transform _targetObj = (Transform)Instantiate(targetText, targetText.position, targetText.rotation);
+            Transform _targetObj = Instantiate(targetText, targetText.position, targetText.rotation);
             _targetObj.gameObject.SetActive(true);
             _targetObj.parent = targetText.parent;
             _targetObj.localScale = Vector3.one;

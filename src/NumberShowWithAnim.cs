@@ -84,7 +84,7 @@ public class NumberShowWithAnim : MonoBehaviour
 
             money = targetNumber;
             // The count starts from what the text shows, so the text must hold a plain integer.
-            int oldmoney = int.Parse(text.text.ToString());
+            int oldmoney = int.Parse(text.text);
 
             StartCoroutine(DoAnim(text, oldmoney, targetNumber, 1, () =>
             {
