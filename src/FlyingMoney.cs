@@ -63,7 +63,7 @@ public class FlyingMoney : MonoBehaviour {
         }
         else
         {
-            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * 0.1f).SetUpdate(true).OnComplete(
+            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(
                () => { Destroy(copy.gameObject); }
                 );
 

@@ -67,7 +67,7 @@ public class GetRewardAnim : MonoBehaviour {
 
             // A CanvasGroup is added when missing so the whole copy can fade before being
             // destroyed.
-            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * 0.1f).SetUpdate(true).OnComplete(() => { Destroy(_targetObj.gameObject); });;
+            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() => { Destroy(_targetObj.gameObject); });;
         }
     }
 }
