@@ -125,7 +125,6 @@ public class CurvySetTool : MonoBehaviour {
 
     //产生新的样条
     public void CreateNewSpline() {
-        newCurvy = null;
         newCurvy = CurvySpline.Create();
         // The new spline goes under copiedCurvy's parent even when another source is passed, so
         // copiedCurvy must be set.
@@ -151,7 +150,7 @@ public class CurvySetTool : MonoBehaviour {
     {
         Vector3 yOffset = new Vector3();
         yOffset.y = offsetToGround;
-        Vector3 yUp = new Vector3(); ;
+        Vector3 yUp = new Vector3();
         yUp.y = upAdd;
         for (int i = 0; i < curvyLists.ControlPointCount; i++)
         {

@@ -4,7 +4,7 @@ using System;
 public class DailyBonusExample : MonoBehaviour {
 	public int d = 0;
 	public void OnOpen(){
-		GameObject go = (GameObject)Instantiate(Resources.Load("DailyBonusCanvas"));
+		Instantiate(Resources.Load("DailyBonusCanvas"));
 		
 		
 				}

@@ -59,7 +59,7 @@ public class FlyingMoney : MonoBehaviour {
         {
             _targetObj.GetComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(
                 () => { Destroy(copy.gameObject); }
-                ); ;
+                );
         }
         else
         {

@@ -39,14 +39,14 @@ public class GetRewardAnim : MonoBehaviour {
             Transform dest = FindObjectOfType<FinalPosition>().transform;
             _targetObj.SetParent(dest);
 
-            _targetObj.DOMove(dest.position, time).SetUpdate(true).OnComplete(() => { Anim3(_targetObj); }).SetEase(loopType); ;
+            _targetObj.DOMove(dest.position, time).SetUpdate(true).OnComplete(() => { Anim3(_targetObj); }).SetEase(loopType);
         }
         else   if (useGoldPosition  )
         {
             Transform dest = FindObjectOfType<GoldFinalPosition>().transform;
             _targetObj.SetParent(dest);
 
-            _targetObj.DOMove(dest.position, time).SetUpdate(true).OnComplete(() => { Anim3(_targetObj); }).SetEase(loopType); ;
+            _targetObj.DOMove(dest.position, time).SetUpdate(true).OnComplete(() => { Anim3(_targetObj); }).SetEase(loopType);
         }
         else
         {
@@ -59,7 +59,7 @@ public class GetRewardAnim : MonoBehaviour {
     {
         if (_targetObj.GetComponent<CanvasGroup>())
         {
-            _targetObj.GetComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() => { Destroy(_targetObj.gameObject); });; ;
+            _targetObj.GetComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() => { Destroy(_targetObj.gameObject); });
         }
         else
         {
@@ -67,7 +67,7 @@ public class GetRewardAnim : MonoBehaviour {
 
             // A CanvasGroup is added when missing so the whole copy can fade before being
             // destroyed.
-            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() => { Destroy(_targetObj.gameObject); });;
+            _targetObj.gameObject.AddComponent<CanvasGroup>().DOFade(0, animTime * disappearTimepesent).SetUpdate(true).OnComplete(() => { Destroy(_targetObj.gameObject); });
         }
     }
 }

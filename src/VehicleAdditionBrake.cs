@@ -47,8 +47,7 @@ public class VehicleAdditionBrake : MonoBehaviour
         velocity = targetRigidbody.velocity;
         // additionBrakeSpeed is in km/h per second; dividing by 3.6 gives m/s. With 20 at 60 fps,
         // speed drops by about 0.093 m/s per frame, keeping direction.
-        Vector3 tmp = velocity.normalized * (velocity.magnitude - Time.deltaTime * (additionBrakeSpeed / 3.6f));
-        targetRigidbody.velocity = tmp;
+        targetRigidbody.velocity = velocity.normalized * (velocity.magnitude - Time.deltaTime * (additionBrakeSpeed / 3.6f));
     }
 
     /// <summary>
