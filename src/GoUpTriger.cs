@@ -25,18 +25,18 @@ public class GoUpTriger : MonoBehaviour {
 	}
 	void DoUnRide()
 	{
-		Hashtable tempTable1 = new Hashtable();
-		tempTable1.Add("RideCar",this);
+		Hashtable data = new Hashtable();
+		data.Add("RideCar",this);
 		// The car is locked before the notification is posted, whereas DoRide unlocks it first.
 		car.GetComponent<VehicleController>().isCanUse = false;
-		NotificationCenter.DefaultCenter.PostNotification(this,"UnRideCar",tempTable1);
+		NotificationCenter.DefaultCenter.PostNotification(this,"UnRideCar",data);
 	}
 	void DoRide()
 	{
 		car.GetComponent<VehicleController>().isCanUse = true;
-		Hashtable tempTable1 = new Hashtable();
-		tempTable1.Add("RideCar",this);
-		NotificationCenter.DefaultCenter.PostNotification(this,"RideCar",tempTable1);
+		Hashtable data = new Hashtable();
+		data.Add("RideCar",this);
+		NotificationCenter.DefaultCenter.PostNotification(this,"RideCar",data);
 	}
 	void OnTriggerEnter(Collider other) {
 		havePeople = true;

@@ -32,9 +32,9 @@ public class Main : ZallalinComponent
 	
 	public GDELevelDataData GetNowLevelData(int levelIndex)
 	{
-		GDELevelDataData temp;
-		GetGameDate().TryGetCustom("level"+levelIndex, out temp);
-		return temp;
+		GDELevelDataData levelData;
+		GetGameDate().TryGetCustom("level"+levelIndex, out levelData);
+		return levelData;
 	}
 	
 	public GDEUserDataData GetUserData()
